@@ -3,18 +3,8 @@ using UnityEngine;
 
 namespace Scripts
 {
-    public class Item
+    public partial class Item
     {
-        [SerializeField]
-        private ItemAsset asset;
-        public ItemAsset Asset => asset;
-        
-        [field: SerializeField] 
-        public bool IsEmpty { get; protected set; }
-        
-        [field: SerializeField] 
-        public Guid Guid { get; protected set; }
-
         public Item()
         {
             this.Clear();
@@ -27,19 +17,10 @@ namespace Scripts
 
         public void Set(ItemAsset asset)
         {
-            this.asset = asset;
-            this.IsEmpty = false;
+            this.itemAsset = asset;
             // Every Set issues a new Guid, even for the same asset, so a refilled slot counts as a
             // new entry.
-            this.Guid = Guid.NewGuid();
-        }
-
-        public void Clear()
-        {
-            this.asset = null;
-            this.IsEmpty = true;
-            // All empty slots share Guid.Empty.
-            this.Guid = Guid.Empty;
+            this.guid = System.Guid.NewGuid().ToString();
         }
     }
 }

@@ -8,7 +8,7 @@ namespace Scripts {
     /// Fields are marked OdinSerialize so Odin stores them.
     /// </summary>
     [Serializable]
-    public class Item
+    public partial class Item
     {
         /// <summary>
         /// An item counts as empty whenever it has no asset, whatever its guid holds.
@@ -25,11 +25,6 @@ namespace Scripts {
 
         public ItemAsset Asset {
             get => this.itemAsset;
-        }
-
-        public Item(ItemAsset asset)
-        {
-            this.itemAsset = asset;
         }
 
         /// <summary>
